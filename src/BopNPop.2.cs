@@ -12,9 +12,7 @@ using Microsoft.Xna.Framework.Input;
 
 using Microsoft.Xna.Framework.Media;
 
-using BopNPop.Gaming.TileBoardGame;
 
-using BopNPop.Fun;
 
 namespace BopNPopWin
 {

@@ -4,8 +4,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Media;
 
 using System;
@@ -57,7 +55,7 @@ namespace BopNPopWin
             // Escape on keyboard one exits from every screen, including mid-match.
             if (input.IsKeyDown(Keys.Escape)) this.Exit();
 
-            if (currentScreen == Screen.Intro)
+            if (currentScreen == Screen.Opening)
             {
                 titleTime += gameTime.ElapsedGameTime.Milliseconds;
                 if (titleTime >= titleSoundTime && !playedTitleSound)

@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Storage;
 #endregion
 
 namespace BopNPopWin {
@@ -35,7 +34,7 @@ namespace BopNPopWin {
 			GraphicsDevice.Clear(Color.Black);
 
 			//=======START PER-SCREEN DISPLAYS========//
-			if (currentScreen == Screen.Intro) {
+			if (currentScreen == Screen.Opening) {
 				spriteBatch.Draw(imgAlderioLogo, new Rectangle(558, 175, 165, 371), Color.White);
 			}
 			else if (currentScreen == Screen.Title)	{
@@ -292,7 +291,7 @@ namespace BopNPopWin {
 				spriteBatch.DrawString(arialFont, frameText, new Vector2(startX - 1 + 440, startY + 100), Color.Black, 0, new Vector2(0, 0), 0.8f, SpriteEffects.None, 0.5f);
 
 				// Each frame first draws a fixed starting board. currentHowToState then decides
-				// between the opening pose (State0_MoveOrbsUp) and the animation, where
+				// between the opening pose (Description) and the animation, where
 				// currentHowToAnimationFrame advances the picture one step at a time. Any frame
 				// number past the last listed step draws the final pose and marks the animation as
 				// finished.
@@ -316,7 +315,7 @@ namespace BopNPopWin {
 						// The glow is 96 pixels square and offset 24 pixels up and left, so it
 						// centres on the 48-pixel orb. For example, the orb at x 192 and row 2 (y
 						// 96) gets a glow at x 168 and y 72.
-						if (currentHowToState == HowToPlayState.State0_MoveOrbsUp) {
+						if (currentHowToState == HowToPlayState.Description) {
 							spriteBatch.Draw(imgGlowBall, new Rectangle(startX - 1 + 168, startY + (48 * 1) + 24, 96, 96), new Color(1f, 1f, 1f, currentGlowAlpha));
 							spriteBatch.Draw(imgBlue_0, new Rectangle(startX - 1 + 192, startY + (48 * 2), 48, 48), Color.White);
 						}
@@ -368,7 +367,7 @@ namespace BopNPopWin {
 						// The activator starts at row 2 above a blue column of orbs in rows 7 to
 						// 11. Each step moves it down a row, and on step 5 the column is no longer
 						// drawn and pops instead.
-						if (currentHowToState == HowToPlayState.State0_MoveOrbsUp) {
+						if (currentHowToState == HowToPlayState.Description) {
 							spriteBatch.Draw(imgBlue_0, new Rectangle(startX - 1 + 192, startY + (48 * 7), 48, 48), Color.White);
 							spriteBatch.Draw(imgBlue_0, new Rectangle(startX - 1 + 192, startY + (48 * 11), 48, 48), Color.White);
 							spriteBatch.Draw(imgBlue_0, new Rectangle(startX - 1 + 192, startY + (48 * 10), 48, 48), Color.White);
@@ -464,7 +463,7 @@ namespace BopNPopWin {
 						// Enemy bar segments are 48 pixels tall and stack upward from startY +
 						// 529, one more segment per step. The fifth segment, at startY + 337,
 						// appears only in the final pose.
-						if (currentHowToState == HowToPlayState.State0_MoveOrbsUp) {
+						if (currentHowToState == HowToPlayState.Description) {
 							// startX + 20 - 52 puts each segment over the enemy bar, which is
 							// drawn at startX - 33.
 							spriteBatch.Draw(imgEnemyBar_Segment, new Rectangle(startX + 20 - 52, startY + 529, 38, 48), Color.White);
@@ -514,7 +513,7 @@ namespace BopNPopWin {
 						// The opening pose of frame 4 repeats the end of frame 2, with the
 						// activator at row 6 resting on the blue column. That way the pop can
 						// continue straight into the attack shown next.
-						if (currentHowToState == HowToPlayState.State0_MoveOrbsUp) {
+						if (currentHowToState == HowToPlayState.Description) {
 							spriteBatch.Draw(imgBlue_0, new Rectangle(startX - 1 + 192, startY + (48 * 7), 48, 48), Color.White);
 							spriteBatch.Draw(imgBlue_0, new Rectangle(startX - 1 + 192, startY + (48 * 11), 48, 48), Color.White);
 							spriteBatch.Draw(imgBlue_0, new Rectangle(startX - 1 + 192, startY + (48 * 10), 48, 48), Color.White);
@@ -667,7 +666,7 @@ namespace BopNPopWin {
 
 						// Frame 5 opens where frame 4 ended, minus the glows. The opponent board
 						// is one row higher, with the pushed-in row at row 11.
-						if (currentHowToState == HowToPlayState.State0_MoveOrbsUp) {
+						if (currentHowToState == HowToPlayState.Description) {
 							//Draw everything static first
 							spriteBatch.Draw(imgGreen_0,	new Rectangle(846 - startX - 1 + 48,	startY + (48 * 10), 48, 48), Color.White);
 							spriteBatch.Draw(imgPurple_0,	new Rectangle(846 - startX - 1 + 96,	startY + (48 * 10), 48, 48), Color.White);

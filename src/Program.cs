@@ -123,7 +123,8 @@ namespace BopNPopWin
     public enum GameState
     {
         Running,
-        Paused
+        Paused,
+        ClearingOrbs
     }
 
     /// <summary>
