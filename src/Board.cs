@@ -543,7 +543,7 @@ namespace BopNPopWin
                     DropNextPiece();
                 }
 
-                if (gameMode == GameMode.ClassicMode)
+                if (gameMode == GameMode.Traditional)
                 {
                     // With a pending enemy bar, each frame has about a 2.5% chance (draws 976 to
                     // 999 out of 1 to 999) to spend one segment as an added line.
@@ -667,7 +667,7 @@ namespace BopNPopWin
             int x;
             int y;
 
-            if (gameMode == GameMode.ClassicMode)
+            if (gameMode == GameMode.Traditional)
             {
                 //Draw enemy bar
                 spriteBatch.Draw(Images["EnemyBar"], new Rectangle(xOffset - 1 - 32, yOffset, 40, 578), Color.White);
