@@ -390,11 +390,11 @@ namespace BopNPopWin
             boardSettled = false;
 
             // Clears rows 11 and 10, the two lowest playable rows, because row 12 is the solid
-            // floor of -1 tracers. The outer columns are wall tracers too, and this loop sets them
-            // to zero along with the rest.
+            // floor of -1 tracers. The outer columns are wall tracers too, so only the playable
+            // columns between them are cleared.
             for (int i = 11; i > 11 - removeLineCount; i--)
             {
-                for (int j = 0; j < width; j++)
+                for (int j = 1; j < width - 1; j++)
                 {
                     board[i, j].Value = 0;
                 }
@@ -1004,6 +1004,194 @@ namespace BopNPopWin
             if (board[i + 1, j] != null && board[i + 1, j].Value == orbId)
             {
                 DrillDown(i + 1, j, orbId, ref count);
+            }
+        }
+
+        /// <summary>
+        /// Moves every orb that has an empty cell below it down one row. The rows are walked from
+        /// the bottom up, so each orb falls at most one row a call. When nothing moves, the board
+        /// has come to rest: the piece dropped last resolves, the stack counts are brought up to
+        /// date and the board is settled.
+        /// </summary>
+        public void ApplyGravity()
+        {
+            bool moved = false;
+
+            // Row 11 rests on the floor row, so the first row that can fall is 10.
+            for (int i = boardHeight - 3; i >= 0; i--)
+            {
+                for (int j = 1; j < width - 1; j++)
+                {
+                    if (board[i, j].Value > 0 && board[i + 1, j].Value == 0)
+                    {
+                        board[i, j].Swap(ref board[i + 1, j]);
+                        moved = true;
+                    }
+                }
+            }
+
+            if (moved)
+            {
+                boardSettled = false;
+                return;
+            }
+
+            // The special piece resolves once per dropped piece, when it first comes to rest.
+            if (canScore)
+            {
+                ResolveSpecialPiece();
+                canScore = false;
+            }
+
+            CountOrbs();
+
+            // An orb resting in the top row means the stack has reached the top.
+            for (int j = 1; j < width - 1; j++)
+            {
+                if (board[0, j].Value > 0)
+                    boardReachedTop = true;
+            }
+
+            boardSettled = true;
+        }
+
+        /// <summary>
+        /// Moves the falling piece one column to the left, if that cell is empty.
+        /// </summary>
+        public void MoveLeft()
+        {
+            MoveFallingPiece(-1);
+        }
+
+        /// <summary>
+        /// Moves the falling piece one column to the right, if that cell is empty.
+        /// </summary>
+        public void MoveRight()
+        {
+            MoveFallingPiece(1);
+        }
+
+        /// <summary>
+        /// Pushes every orb up one row and fills the bottom playable row with random colours. An
+        /// orb pushed out of the top row means the board has reached the top.
+        /// </summary>
+        public void AddLine()
+        {
+            for (int j = 1; j < width - 1; j++)
+            {
+                if (board[0, j].Value > 0)
+                    boardReachedTop = true;
+
+                // Swapping each cell with the one below carries the top value down to row 11,
+                // where the new colour replaces it.
+                for (int i = 0; i < boardHeight - 2; i++)
+                {
+                    board[i, j].Swap(ref board[i + 1, j]);
+                }
+
+                board[boardHeight - 2, j].Value = rand.Next(1, 6);
+            }
+
+            CountOrbs();
+        }
+
+        /// <summary>
+        /// Moves the falling piece, found as GetCurrentBallColumn finds it, one column in the
+        /// given direction when the cell there is empty. Walls and orbs stop it.
+        /// </summary>
+        private void MoveFallingPiece(int direction)
+        {
+            for (int i = 0; i < boardHeight - 1; i++)
+            {
+                for (int j = 0; j < width; j++)
+                {
+                    if (board[i, j].Value > 0 && board[i + 1, j].Value == 0)
+                    {
+                        if (board[i, j + direction].Value == 0)
+                        {
+                            board[i, j].Swap(ref board[i, j + direction]);
+                        }
+
+                        return;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Resolves a special piece that has come to rest. An activator on an orb of its colour,
+        /// or the 99 piece on any colour, drills that run and is cleared. An activator with no
+        /// orb of its colour below stays as a plain orb of its colour, and a 99 with no colour
+        /// below is cleared.
+        /// </summary>
+        private void ResolveSpecialPiece()
+        {
+            for (int i = 0; i < boardHeight - 1; i++)
+            {
+                for (int j = 1; j < width - 1; j++)
+                {
+                    int value = board[i, j].Value;
+
+                    if (value <= 10)
+                        continue;
+
+                    int colour = value == 99 ? board[i + 1, j].Value : value - 10;
+
+                    if (colour >= 1 && colour <= 5 && board[i + 1, j].Value == colour)
+                    {
+                        drillCount = 0;
+                        DrillDown(i + 1, j, colour, ref drillCount);
+                        board[i, j].Value = 0;
+
+                        this.TotalDrillCount += drillCount;
+                        this.PlayerLines += 1;
+                        this.EnemyBar += 1;
+                        game.popSound.Play();
+                    }
+                    else if (value == 99)
+                    {
+                        board[i, j].Value = 0;
+                    }
+                    else
+                    {
+                        board[i, j].Value = colour;
+                    }
+
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Brings the per-column stack heights and top values, the per-colour counts and their
+        /// total up to date.
+        /// </summary>
+        private void CountOrbs()
+        {
+            orbCounts.Clear();
+            orbCount = 0;
+
+            for (int j = 1; j < width - 1; j++)
+            {
+                stackHeights[j] = 0;
+                stackTops[j] = 0;
+
+                for (int i = boardHeight - 2; i >= 0; i--)
+                {
+                    int value = board[i, j].Value;
+
+                    if (value <= 0)
+                        break;
+
+                    stackHeights[j] = boardHeight - 1 - i;
+                    stackTops[j] = value;
+
+                    if (value <= 5)
+                    {
+                        orbCounts[value] = (orbCounts[value] == null ? 0 : (int)orbCounts[value]) + 1;
+                        orbCount++;
+                    }
+                }
             }
         }
 
