@@ -150,7 +150,7 @@ namespace BopNPopWin
         /// <summary>
         /// A Random class instance
         /// </summary>
-        private Random rand = new Random(DateTime.Now.Millisecond);
+        private Random rand = new Random();
 
         /// <summary>
         /// Boolean value to determine if the attack
@@ -436,11 +436,11 @@ namespace BopNPopWin
         {
             VibrateController();
             attackTime = 0;
-            AttackSpedUp = true;
             // Saves the delay before halving it so UpdateAnimation can restore it. A second
-            // speed-up while one is still active saves the already halved value, and that value is
-            // what gets restored.
-            attackOriginalDelayTime = EnemyDelay;
+            // speed-up while one is still active keeps the delay saved by the first.
+            if (!AttackSpedUp)
+                attackOriginalDelayTime = EnemyDelay;
+            AttackSpedUp = true;
             // Example: a delay of 400 ms becomes 200 ms, so the AI forces gravity twice as often.
             EnemyDelay /= 2;
         }
