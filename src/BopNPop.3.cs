@@ -326,7 +326,7 @@ namespace BopNPopWin
                                 inputTime = 0;
                             }
                             else if (gameMode == GameMode.PartyMode && player2Board.AttackMeterValue >= player2Board.AttackMeterValueMax && 
-                                (Keyboard.GetState(player2Board.ControllerIndex).IsKeyDown(Keys.Enter) ||
+                                (Keyboard.GetState(player2Board.ControllerIndex).IsKeyDown(Keys.Space) ||
                                     GamePad.GetState(player2Board.ControllerIndex).Buttons.A == ButtonState.Pressed ||
                                     GamePad.GetState(player2Board.ControllerIndex).Buttons.B == ButtonState.Pressed ||
                                     GamePad.GetState(player2Board.ControllerIndex).Buttons.X == ButtonState.Pressed ||
@@ -492,69 +492,74 @@ namespace BopNPopWin
 
                     if (player3Board.IsPlayerControlled)
                     {
-                        // Boards three and four use the F/H/G and J/L/K keys for left, right and
-                        // drop.
-                        if (Keyboard.GetState(player3Board.ControllerIndex).IsKeyDown(Keys.F) || GamePad.GetState(player3Board.ControllerIndex).ThumbSticks.Left.X < -0.4 || GamePad.GetState(player3Board.ControllerIndex).DPad.Left == ButtonState.Pressed)
+                        if (!player3Board.AttackFrozen)
                         {
-                            player3Board.MoveLeft();
-                            acceptingInput = false;
-                            inputTime = 0;
-                        }
-                        else if (Keyboard.GetState(player3Board.ControllerIndex).IsKeyDown(Keys.H) || GamePad.GetState(player3Board.ControllerIndex).ThumbSticks.Left.X > 0.4 || GamePad.GetState(player3Board.ControllerIndex).DPad.Right == ButtonState.Pressed)
-                        {
-                            player3Board.MoveRight();
-                            acceptingInput = false;
-                            inputTime = 0;
-                        }
-                        else if (Keyboard.GetState(player3Board.ControllerIndex).IsKeyDown(Keys.G) || GamePad.GetState(player3Board.ControllerIndex).ThumbSticks.Left.Y < -0.4 || GamePad.GetState(player3Board.ControllerIndex).DPad.Down == ButtonState.Pressed)
-                        {
-                            player3Board.ApplyGravity();
-                            acceptingInput = false;
-                            inputTime = 0;
-                        }
-                        else if (gameMode == GameMode.PartyMode && player3Board.AttackMeterValue >= player3Board.AttackMeterValueMax &&
-                            (Keyboard.GetState(player3Board.ControllerIndex).IsKeyDown(Keys.Enter) ||
-                                GamePad.GetState(player3Board.ControllerIndex).Buttons.A == ButtonState.Pressed ||
-                                GamePad.GetState(player3Board.ControllerIndex).Buttons.B == ButtonState.Pressed ||
-                                GamePad.GetState(player3Board.ControllerIndex).Buttons.X == ButtonState.Pressed ||
-                                GamePad.GetState(player3Board.ControllerIndex).Buttons.Y == ButtonState.Pressed))
-                        {
-                            player3Board.PlayerScore += 575;
-                            player3Board.AttackMeterValue = 0;
-                            player3Board.VibrateController();
-
-                            Board victim = GetRandomBoard(3);
-                            switch (Utilities.Random.Next(0, 4))
+                            // Boards three and four use the F/H/G and J/L/K keys for left, right and
+                            // drop.
+                            if (Keyboard.GetState(player3Board.ControllerIndex).IsKeyDown(Keys.F) || GamePad.GetState(player3Board.ControllerIndex).ThumbSticks.Left.X < -0.4 || GamePad.GetState(player3Board.ControllerIndex).DPad.Left == ButtonState.Pressed)
                             {
-                                case 0:
-                                    if (victim.IsPlayerControlled)
-                                    {
-                                        victim.AttackReverseControls();
-                                        FadeInFromAttack(imgAttackReverse);
-                                    }
-                                    else
-                                    {
+                                if (!player3Board.AttackReversed) player3Board.MoveLeft();
+                                else player3Board.MoveRight();
+                                acceptingInput = false;
+                                inputTime = 0;
+                            }
+                            else if (Keyboard.GetState(player3Board.ControllerIndex).IsKeyDown(Keys.H) || GamePad.GetState(player3Board.ControllerIndex).ThumbSticks.Left.X > 0.4 || GamePad.GetState(player3Board.ControllerIndex).DPad.Right == ButtonState.Pressed)
+                            {
+                                if (!player3Board.AttackReversed) player3Board.MoveRight();
+                                else player3Board.MoveLeft();
+                                acceptingInput = false;
+                                inputTime = 0;
+                            }
+                            else if (Keyboard.GetState(player3Board.ControllerIndex).IsKeyDown(Keys.G) || GamePad.GetState(player3Board.ControllerIndex).ThumbSticks.Left.Y < -0.4 || GamePad.GetState(player3Board.ControllerIndex).DPad.Down == ButtonState.Pressed)
+                            {
+                                player3Board.ApplyGravity();
+                                acceptingInput = false;
+                                inputTime = 0;
+                            }
+                            else if (gameMode == GameMode.PartyMode && player3Board.AttackMeterValue >= player3Board.AttackMeterValueMax &&
+                                (Keyboard.GetState(player3Board.ControllerIndex).IsKeyDown(Keys.Enter) ||
+                                    GamePad.GetState(player3Board.ControllerIndex).Buttons.A == ButtonState.Pressed ||
+                                    GamePad.GetState(player3Board.ControllerIndex).Buttons.B == ButtonState.Pressed ||
+                                    GamePad.GetState(player3Board.ControllerIndex).Buttons.X == ButtonState.Pressed ||
+                                    GamePad.GetState(player3Board.ControllerIndex).Buttons.Y == ButtonState.Pressed))
+                            {
+                                player3Board.PlayerScore += 575;
+                                player3Board.AttackMeterValue = 0;
+                                player3Board.VibrateController();
+
+                                Board victim = GetRandomBoard(3);
+                                switch (Utilities.Random.Next(0, 4))
+                                {
+                                    case 0:
+                                        if (victim.IsPlayerControlled)
+                                        {
+                                            victim.AttackReverseControls();
+                                            FadeInFromAttack(imgAttackReverse);
+                                        }
+                                        else
+                                        {
+                                            victim.AttackFreezeControls();
+                                            FadeInFromAttack(imgAttackFreeze);
+                                        }
+                                        break;
+                                    case 1:
                                         victim.AttackFreezeControls();
                                         FadeInFromAttack(imgAttackFreeze);
-                                    }
-                                    break;
-                                case 1:
-                                    victim.AttackFreezeControls();
-                                    FadeInFromAttack(imgAttackFreeze);
-                                    break;
-                                case 2:
-                                    victim.AttackAddLines();
-                                    FadeInFromAttack(imgAttackAddLines);
-                                    break;
-                                case 3:
-                                    player3Board.AttackRemoveLines();
-                                    FadeInFromAttack(imgAttackRemoveLines);
-                                    break;
-                            }
+                                        break;
+                                    case 2:
+                                        victim.AttackAddLines();
+                                        FadeInFromAttack(imgAttackAddLines);
+                                        break;
+                                    case 3:
+                                        player3Board.AttackRemoveLines();
+                                        FadeInFromAttack(imgAttackRemoveLines);
+                                        break;
+                                }
 
-                            item4Sound.Play();
-                            acceptingInput = false;
-                            inputTime = 0;
+                                item4Sound.Play();
+                                acceptingInput = false;
+                                inputTime = 0;
+                            }
                         }
                     }
                     else
@@ -639,67 +644,72 @@ namespace BopNPopWin
 
                     if (player4Board.IsPlayerControlled)
                     {
-                        if (Keyboard.GetState(player4Board.ControllerIndex).IsKeyDown(Keys.J) || GamePad.GetState(player4Board.ControllerIndex).ThumbSticks.Left.X < -0.4 || GamePad.GetState(player4Board.ControllerIndex).DPad.Left == ButtonState.Pressed)
+                        if (!player4Board.AttackFrozen)
                         {
-                            player4Board.MoveLeft();
-                            acceptingInput = false;
-                            inputTime = 0;
-                        }
-                        else if (Keyboard.GetState(player4Board.ControllerIndex).IsKeyDown(Keys.L) || GamePad.GetState(player4Board.ControllerIndex).ThumbSticks.Left.X > 0.4 || GamePad.GetState(player4Board.ControllerIndex).DPad.Right == ButtonState.Pressed)
-                        {
-                            player4Board.MoveRight();
-                            acceptingInput = false;
-                            inputTime = 0;
-                        }
-                        else if (Keyboard.GetState(player4Board.ControllerIndex).IsKeyDown(Keys.K) || GamePad.GetState(player4Board.ControllerIndex).ThumbSticks.Left.Y < -0.4 || GamePad.GetState(player4Board.ControllerIndex).DPad.Down == ButtonState.Pressed)
-                        {
-                            player4Board.ApplyGravity();
-                            acceptingInput = false;
-                            inputTime = 0;
-                        }
-                        else if (gameMode == GameMode.PartyMode && player4Board.AttackMeterValue >= player4Board.AttackMeterValueMax && 
-                            (Keyboard.GetState(player4Board.ControllerIndex).IsKeyDown(Keys.Enter) ||
-                                GamePad.GetState(player4Board.ControllerIndex).Buttons.A == ButtonState.Pressed ||
-                                GamePad.GetState(player4Board.ControllerIndex).Buttons.B == ButtonState.Pressed ||
-                                GamePad.GetState(player4Board.ControllerIndex).Buttons.X == ButtonState.Pressed ||
-                                GamePad.GetState(player4Board.ControllerIndex).Buttons.Y == ButtonState.Pressed))
-                        {
-                            player4Board.PlayerScore += 575;
-                            player4Board.AttackMeterValue = 0;
-                            player4Board.VibrateController();
-
-                            Board victim = GetRandomBoard(4);
-                            switch (Utilities.Random.Next(0, 4))
+                            if (Keyboard.GetState(player4Board.ControllerIndex).IsKeyDown(Keys.J) || GamePad.GetState(player4Board.ControllerIndex).ThumbSticks.Left.X < -0.4 || GamePad.GetState(player4Board.ControllerIndex).DPad.Left == ButtonState.Pressed)
                             {
-                                case 0:
-                                    if (victim.IsPlayerControlled)
-                                    {
-                                        victim.AttackReverseControls();
-                                        FadeInFromAttack(imgAttackReverse);
-                                    }
-                                    else
-                                    {
+                                if (!player4Board.AttackReversed) player4Board.MoveLeft();
+                                else player4Board.MoveRight();
+                                acceptingInput = false;
+                                inputTime = 0;
+                            }
+                            else if (Keyboard.GetState(player4Board.ControllerIndex).IsKeyDown(Keys.L) || GamePad.GetState(player4Board.ControllerIndex).ThumbSticks.Left.X > 0.4 || GamePad.GetState(player4Board.ControllerIndex).DPad.Right == ButtonState.Pressed)
+                            {
+                                if (!player4Board.AttackReversed) player4Board.MoveRight();
+                                else player4Board.MoveLeft();
+                                acceptingInput = false;
+                                inputTime = 0;
+                            }
+                            else if (Keyboard.GetState(player4Board.ControllerIndex).IsKeyDown(Keys.K) || GamePad.GetState(player4Board.ControllerIndex).ThumbSticks.Left.Y < -0.4 || GamePad.GetState(player4Board.ControllerIndex).DPad.Down == ButtonState.Pressed)
+                            {
+                                player4Board.ApplyGravity();
+                                acceptingInput = false;
+                                inputTime = 0;
+                            }
+                            else if (gameMode == GameMode.PartyMode && player4Board.AttackMeterValue >= player4Board.AttackMeterValueMax && 
+                                (Keyboard.GetState(player4Board.ControllerIndex).IsKeyDown(Keys.Enter) ||
+                                    GamePad.GetState(player4Board.ControllerIndex).Buttons.A == ButtonState.Pressed ||
+                                    GamePad.GetState(player4Board.ControllerIndex).Buttons.B == ButtonState.Pressed ||
+                                    GamePad.GetState(player4Board.ControllerIndex).Buttons.X == ButtonState.Pressed ||
+                                    GamePad.GetState(player4Board.ControllerIndex).Buttons.Y == ButtonState.Pressed))
+                            {
+                                player4Board.PlayerScore += 575;
+                                player4Board.AttackMeterValue = 0;
+                                player4Board.VibrateController();
+
+                                Board victim = GetRandomBoard(4);
+                                switch (Utilities.Random.Next(0, 4))
+                                {
+                                    case 0:
+                                        if (victim.IsPlayerControlled)
+                                        {
+                                            victim.AttackReverseControls();
+                                            FadeInFromAttack(imgAttackReverse);
+                                        }
+                                        else
+                                        {
+                                            victim.AttackFreezeControls();
+                                            FadeInFromAttack(imgAttackFreeze);
+                                        }
+                                        break;
+                                    case 1:
                                         victim.AttackFreezeControls();
                                         FadeInFromAttack(imgAttackFreeze);
-                                    }
-                                    break;
-                                case 1:
-                                    victim.AttackFreezeControls();
-                                    FadeInFromAttack(imgAttackFreeze);
-                                    break;
-                                case 2:
-                                    victim.AttackAddLines();
-                                    FadeInFromAttack(imgAttackAddLines);
-                                    break;
-                                case 3:
-                                    player4Board.AttackRemoveLines();
-                                    FadeInFromAttack(imgAttackRemoveLines);
-                                    break;
-                            }
+                                        break;
+                                    case 2:
+                                        victim.AttackAddLines();
+                                        FadeInFromAttack(imgAttackAddLines);
+                                        break;
+                                    case 3:
+                                        player4Board.AttackRemoveLines();
+                                        FadeInFromAttack(imgAttackRemoveLines);
+                                        break;
+                                }
 
-                            item4Sound.Play();
-                            acceptingInput = false;
-                            inputTime = 0;
+                                item4Sound.Play();
+                                acceptingInput = false;
+                                inputTime = 0;
+                            }
                         }
                     }
                     else
