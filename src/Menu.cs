@@ -149,6 +149,12 @@ namespace BopNPopWin
 
         private void InvokeSelectedItem(PlayerIndex playerIndex)
         {
+            // A disabled item can still be highlighted, but its action does not run.
+            if (disabledItems.Contains(GetSelectedMenuKey()))
+            {
+                return;
+            }
+
             if (SelectSound != null) 
             { 
                 SelectSound.Play(); 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -124,6 +125,12 @@ namespace BopNPopWin.Tests
                 Assert.Equal(0, TitleMenu(driver).SelectedIndex);
 
                 driver.Seconds(4.3);
+
+                // A disabled entry stays on the title screen.
+                TitleMenu(driver).DisableMenuItem("Traditional");
+                driver.MenuPress(Keys.Enter);
+                Assert.Equal(Screen.Title, driver.Get<Screen>("currentScreen"));
+
                 driver.MenuPress(Keys.Up);
                 Assert.Equal(6, TitleMenu(driver).SelectedIndex);
                 driver.MenuPress(Keys.Enter);
@@ -294,6 +301,10 @@ namespace BopNPopWin.Tests
             using (GameDriver driver = new GameDriver(fullVersion: true))
             {
                 Choose(driver, 2);
+                driver.Get<Board>("player3Board").IsPlayerControlled = true;
+                driver.Get<Board>("player3Board").ControllerIndex = PlayerIndex.Three;
+                driver.Get<Board>("player4Board").IsPlayerControlled = true;
+                driver.Get<Board>("player4Board").ControllerIndex = PlayerIndex.Four;
                 Assert.Equal(Screen.InGame, driver.Get<Screen>("currentScreen"));
                 Assert.Equal(GameMode.PartyMode, driver.Get<GameMode>("gameMode"));
 
@@ -303,6 +314,21 @@ namespace BopNPopWin.Tests
                 Assert.Equal(4, player1.GetCurrentBallColumn());
                 foreach (string name in new[] { "player1Board", "player2Board", "player3Board", "player4Board" })
                     Assert.Equal(7, GameDriver.Get<Orb[,]>(driver.Get<Board>(name), "board").GetLength(1));
+
+                // Players three and four, joined on pads three and four, are frozen and reversed
+                // by attacks like the others.
+                foreach (var (name, right) in new[] { ("player3Board", Keys.H), ("player4Board", Keys.L) })
+                {
+                    Board player = driver.Get<Board>(name);
+                    int column = player.GetCurrentBallColumn();
+                    player.AttackFreezeControls();
+                    driver.Press(right);
+                    Assert.Equal(column, player.GetCurrentBallColumn());
+                    player.AttackFrozen = false;
+                    player.AttackReverseControls();
+                    driver.Press(right);
+                    Assert.Equal(column - 1, player.GetCurrentBallColumn());
+                }
             }
         }
     }
