@@ -340,7 +340,7 @@ namespace BopNPopWin
         {
             // Title
             TitleMenu.MenuItems.Clear();
-            TitleMenu.ClearDiabledMenuItems();
+            TitleMenu.ClearDisabledMenuItems();
             TitleMenu.CreatedByPlayerIndex = PlayerIndex.One;
             TitleMenu.Title = string.Empty;
             TitleMenu.Position = new Vector2(325, 80);
@@ -565,7 +565,7 @@ namespace BopNPopWin
             // Pause
             PauseMenu.MenuItems.Clear();
             PauseMenu.CanHide = true;
-            PauseMenu.ClearDiabledMenuItems();
+            PauseMenu.ClearDisabledMenuItems();
             PauseMenu.CreatedByPlayerIndex = PlayerIndex.One;
             PauseMenu.Title = "Paused";
             PauseMenu.Position = new Vector2(325, 40);

@@ -82,7 +82,7 @@ namespace BopNPopWin
             }
         }
 
-        public void ClearDiabledMenuItems()
+        public void ClearDisabledMenuItems()
         {
             disabledItems.Clear();
         }
@@ -127,7 +127,7 @@ namespace BopNPopWin
             if (selectedMenuIndex < 0)
             {
                 // Moving up from the first item wraps to the last. An empty menu leaves -1.
-                selectedMenuIndex = selectedMenuIndex = MenuItems.Count - 1;
+                selectedMenuIndex = MenuItems.Count - 1;
             }
         }
 
