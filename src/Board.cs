@@ -55,12 +55,12 @@ namespace BopNPopWin
         /// <summary>
         /// The height of each column's stack
         /// </summary>
-        private int[] stackHeights = new int[9];
+        private int[] stackHeights = new int[boardWidth];
 
         /// <summary>
         /// The top orb of each column's stack
         /// </summary>
-        private int[] stackTops = new int[9];
+        private int[] stackTops = new int[boardWidth];
 
         /// <summary>
         /// The character's scale used for growing him
@@ -181,7 +181,7 @@ namespace BopNPopWin
         /// <summary>
         /// Number of total columns on board
         /// </summary>
-        private int width = 9;
+        private int width = boardWidth;
 
         /// <summary>
         /// Determines if the board is small or not
@@ -888,9 +888,9 @@ namespace BopNPopWin
         {
             // This does not rebuild the grid. ResetBoard must follow it so the grid matches the
             // new width.
-            width = 9;
-            stackHeights = new int[9];
-            stackTops = new int[9];
+            width = boardWidth;
+            stackHeights = new int[boardWidth];
+            stackTops = new int[boardWidth];
 
             isSmallBoard = false;
         }
@@ -898,9 +898,9 @@ namespace BopNPopWin
 
         public void SetBoardSizeSmall()
         {
-            width = 7;
-            stackHeights = new int[7];
-            stackTops = new int[7];
+            width = boardWidthSmall;
+            stackHeights = new int[boardWidthSmall];
+            stackTops = new int[boardWidthSmall];
 
             isSmallBoard = true;
         }
@@ -916,11 +916,11 @@ namespace BopNPopWin
 
             // This local variable shadows the width field. It is derived from isSmallBoard so the
             // grid matches the size set by SetBoardSize*.
-            int width = 9;
+            int width = boardWidth;
 
             if (isSmallBoard)
             {
-                width = 7;
+                width = boardWidthSmall;
             }
 
             board = new Orb[boardHeight, width];
