@@ -724,7 +724,7 @@ namespace BopNPopWin
                 spriteBatch.DrawString(font, this.PlayerLines.ToString(), new Vector2(statX + 102, 636), Color.White, 0, font.MeasureString(this.PlayerLines.ToString()) / 2, 1, SpriteEffects.None, 0.5f);
 
                 //Draw attack meter
-                int meterWidth = (int)(336 * ((double)AttackMeterValue / (double)AttackMeterValueMax));
+                int meterWidth = (int)(336 * ((double)AttackMeterValue / AttackMeterValueMax));
 
                 if (attackMeterGlowing)
                     spriteBatch.Draw(Images["AttackMeterGlow"], new Rectangle(xOffset + 48 - 32, yOffset + 578 - 27, 400, 75), new Color(1f, 1f, 1f, currentGlowAlpha));
@@ -737,11 +737,11 @@ namespace BopNPopWin
                 spriteBatch.Draw(nextPiece.GetImage(), new Rectangle(x + 16, yOffset + 10, 28, 28), Color.White);
                 string winDisplay = Strings.Wins + " " + this.PlayerWinCount;
                 string scoreDisplay = Strings.Score + " " + this.PlayerScore;
-                spriteBatch.DrawString(font, winDisplay, new Vector2((float)(x + 45), (float)(yOffset + 50)), Color.White, MathHelper.ToRadians(90), new Vector2(0, 0), 0.85f, SpriteEffects.None, 0.5f);
-                spriteBatch.DrawString(font, scoreDisplay, new Vector2((float)(x + 45), (float)(yOffset + 300)), Color.White, MathHelper.ToRadians(90), new Vector2(0, 0), .85f, SpriteEffects.None, 0.5f);
+                spriteBatch.DrawString(font, winDisplay, new Vector2(x + 45, yOffset + 50), Color.White, MathHelper.ToRadians(90), new Vector2(0, 0), 0.85f, SpriteEffects.None, 0.5f);
+                spriteBatch.DrawString(font, scoreDisplay, new Vector2(x + 45, yOffset + 300), Color.White, MathHelper.ToRadians(90), new Vector2(0, 0), .85f, SpriteEffects.None, 0.5f);
 
                 //Draw attack meter
-                int meterWidth = (int)(272 * ((double)AttackMeterValue / (double)AttackMeterValueMax));
+                int meterWidth = (int)(272 * ((double)AttackMeterValue / AttackMeterValueMax));
 
                 if (attackMeterGlowing)
                     spriteBatch.Draw(Images["AttackMeterGlow"], new Rectangle(xOffset + 48 - 32, yOffset + 578 - 27, 334, 75), new Color(1f, 1f, 1f, currentGlowAlpha));
@@ -993,7 +993,7 @@ namespace BopNPopWin
                     break;
             }
 
-            this.explosion.AddParticles(new Vector2((float)(xOffset + (j * 48) + 24), (float)(yOffset + (i * 48) + 24)), rotationAmount, xAccKey, yAccKey);
+            this.explosion.AddParticles(new Vector2(xOffset + (j * 48) + 24, yOffset + (i * 48) + 24), rotationAmount, xAccKey, yAccKey);
             this.AttackMeterValue += 1;
 
             if (this.AttackMeterValue > AttackMeterValueMax)
@@ -1221,7 +1221,7 @@ namespace BopNPopWin
         private bool OrbExists(int id)
         {
             // A missing key and a zero count both mean the colour is absent.
-            if (orbCounts[id] != null && Int32.Parse(orbCounts[id].ToString()) > 0)
+            if (orbCounts[id] != null && (int)orbCounts[id] > 0)
                 return true;
 
             return false;

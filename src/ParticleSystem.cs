@@ -311,7 +311,7 @@ namespace BopNPopWin
                         float age = p.TimeSinceStart / p.Lifetime;
 
                         // Apply an easing function so we first grow until max size and then begin to shrink
-                        float easing = (float)(4 * age * (1 - age));
+                        float easing = 4 * age * (1 - age);
 
                         // The easing value becomes alpha: 4 * age * (1 - age) is 0 at age 0, 0.75
                         // at 0.25 and 1 at 0.5, then fades back to 0.
