@@ -15,11 +15,11 @@ namespace BopNPopWin
     /// </summary>
     public partial class BopNPop : Microsoft.Xna.Framework.Game
     {
-        // 光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光
+        // ========================================================================
         // METHODS
-        // 光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光光
+        // ========================================================================
 
-        #region Background methods
+        #region Attack targets
 
         private Board GetRandomBoard(int currentBoard)
         {

@@ -72,7 +72,7 @@ namespace BopNPopWin
         DidYouHaveFun
     }
 
-    #region Enemies
+    #region Backgrounds and attacks
     /// <summary>
     /// Which background will be used in the level.
     /// </summary>
@@ -128,7 +128,7 @@ namespace BopNPopWin
     }
 
     /// <summary>
-    /// Used by Button.cs to clarify which function to choose
+    /// Used by Menu.cs for the action each menu item runs
     /// </summary>
     public delegate void InvokeMenuItem(Microsoft.Xna.Framework.PlayerIndex playerIndex);
 

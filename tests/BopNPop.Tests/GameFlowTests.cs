@@ -8,7 +8,7 @@ using Xunit;
 namespace BopNPopWin.Tests
 {
     /// <summary>
-    /// The jobs a player reaches from the title screen, driven with the keyboard.
+    /// What a player reaches from the title screen, driven with the keyboard.
     /// </summary>
     public class GameFlowTests
     {
